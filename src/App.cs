@@ -10,16 +10,13 @@ using System.Windows.Documents;
 using System.Windows.Controls;
 
 using Microsoft.Practices.Composite.UnityExtensions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Composite;
 using Microsoft.Practices.Composite.Modularity;
-using Microsoft.Practices.Composite.Logging;
 
 using Microsoft.Practices.Composite.Wpf.Regions;
 using System.Windows.Markup;
 
-using Torravan.Platform.Commons.Collections;
-using Torravan.Platform.Commons.Protocols;
 using System.Deployment.Application;
 using System.Reflection;
 using Torravan.Desktop.Infrastructure;

@@ -1,0 +1,6 @@
+namespace Torravan.Desktop.Infrastructure.Config
+{
+    public interface IModuleManager
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Torravan.Desktop.Infrastructure.DependencyInjection
+{
+    public interface IObjectContainer
+    {
+        T Resolve<T>();
+    }
+}

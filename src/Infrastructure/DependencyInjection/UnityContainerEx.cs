@@ -1,0 +1,8 @@
+using Unity;
+
+namespace Torravan.Desktop.Infrastructure.DependencyInjection
+{
+    public class UnityContainerEx : UnityContainer
+    {
+    }
+}

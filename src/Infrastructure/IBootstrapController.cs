@@ -1,0 +1,9 @@
+namespace Torravan.Desktop.Infrastructure
+{
+    public interface IBootstrapController
+    {
+        void Start();
+
+        void Stop();
+    }
+}
