@@ -29,7 +29,7 @@ namespace Microsoft.Practices.Unity.Configuration
             foreach (XElement type in this.element.Elements("types").Elements("type"))
             {
                 Type from = Type.GetType((string)type.Attribute("type"), true);
-                Type to = Type.GetType((string)type.Attribute("mapTo") ?? from.AssemblyQualifiedName, true);
+                Type to = Type.GetType((string)type.Attribute("mapTo"), true);
                 XElement lifetime = type.Element("lifetime");
                 if (lifetime != null && (string)lifetime.Attribute("type") == "singleton")
                 {
