@@ -44,8 +44,7 @@ namespace Torravan.Desktop
                 Assembly entryAssembly = Assembly.GetExecutingAssembly();
                 if (entryAssembly != null)
                 {
-                    string dir = Path.GetDirectoryName(entryAssembly.Location);
-                    Environment.CurrentDirectory = dir;
+                    Environment.CurrentDirectory = Path.GetDirectoryName(entryAssembly.Location);
                 }
             }
 

@@ -65,9 +65,7 @@ namespace Torravan.Desktop
 
         protected override Microsoft.Practices.Composite.Wpf.Regions.RegionAdapterMappings ConfigureRegionAdapterMappings()
         {
-            RegionAdapterMappings mappings = base.ConfigureRegionAdapterMappings();
-
-            return mappings;
+            return base.ConfigureRegionAdapterMappings();
         }
 
         protected override IModuleEnumerator GetModuleEnumerator()
